@@ -29,12 +29,12 @@ namespace Verse
                 {
                     // The method returns right after removing, so the loop index never runs past
                     // the shortened list.
-                    pawn.health.hediffSet.hediffs.Remove(pawn.health.hediffSet.hediffs[j]);
+                    pawn.health.RemoveHediff(pawn.health.hediffSet.hediffs[j]);
                     return;
                 }
                 if (HediffUtility.IsOld(pawn.health.hediffSet.hediffs[j]))
                 {
-                    pawn.health.hediffSet.hediffs.Remove(pawn.health.hediffSet.hediffs[j]);
+                    pawn.health.RemoveHediff(pawn.health.hediffSet.hediffs[j]);
                     return;
                 }
             }
@@ -46,7 +46,7 @@ namespace Verse
                 // Only hediffs whose def has makesSickThought count as illness here.
                 if (pawn.health.hediffSet.hediffs[j].def.makesSickThought)
                 {
-                    pawn.health.hediffSet.hediffs.Remove(pawn.health.hediffSet.hediffs[j]);
+                    pawn.health.RemoveHediff(pawn.health.hediffSet.hediffs[j]);
                     return;
                 }   
             }

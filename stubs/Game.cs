@@ -72,7 +72,13 @@ namespace Verse
         }
     }
 
-    public class Pawn_HealthTracker { public HediffSet hediffSet = new HediffSet(); }
+    public class Pawn_HealthTracker
+    {
+        public HediffSet hediffSet = new HediffSet();
+
+        // The game's removal path; the stand-in has no removal hooks or caches to update.
+        public void RemoveHediff(Hediff hediff) => hediffSet.hediffs.Remove(hediff);
+    }
     public class HediffSet { public List<Hediff> hediffs = new List<Hediff>(); }
 
     public static class Rand
