@@ -1,4 +1,3 @@
-using RimWorld;
 namespace Verse
 {
     /// <summary>

@@ -1,4 +1,3 @@
-using System;
 using RimWorld;
 namespace Verse
 {
